@@ -24,11 +24,12 @@ public class scenefinish : MonoBehaviour {
 	/// Receives oncomplete from the move in endscene.
 	/// </summary>
 	void nexteffect(){
-
+		GameObject.Find ("next").AddComponent<niddle> ();
 
 	}
 
 	void next(){
+		UnityEngine.SceneManagement.SceneManager.LoadScene ("SelectionScene");
 	}
 
 
