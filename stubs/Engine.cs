@@ -104,7 +104,7 @@ namespace UnityEngine
 
 		internal static bool Call(Component c, string method, object arg = null)
 		{
-			var m = c.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+			var m = c.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).FirstOrDefault(x => x.Name == method);
 			if (m == null) return false;
 			try
 			{
