@@ -19,9 +19,7 @@ public static class Player
 		CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 		Engine.Reset();
 		Engine.SceneBuilder = Scenes.Build;
-		SceneManager.LoadScene("MainMenu");
-		Engine.Frame();
-		Engine.Frame();
+		Execute("load MainMenu");
 	}
 
 	// Runs one command. A command that loads a scene runs one more frame, in which the scene starts.

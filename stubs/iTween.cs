@@ -13,6 +13,8 @@ public class iTween : MonoBehaviour
 	string kind;
 	bool by, paused, running, back, done;
 	Hashtable args;
+	EaseType ease;
+	LoopType loop;
 	Vector3 from, to;
 	float delay, time, elapsed;
 
@@ -49,6 +51,8 @@ public class iTween : MonoBehaviour
 		tween.by = by;
 		tween.args = args;
 		tween.delay = Number("delay", 0, args);
+		tween.ease = Choice<EaseType>("easetype", args);
+		tween.loop = Choice<LoopType>("looptype", args);
 	}
 
 	void Stop()
@@ -73,7 +77,6 @@ public class iTween : MonoBehaviour
 		float e = Ease(back ? 1 - p : p);
 		Value = new Vector3(from.x + (to.x - from.x) * e, from.y + (to.y - from.y) * e, from.z + (to.z - from.z) * e);
 		if (p < 1) return;
-		var loop = Choice<LoopType>("looptype");
 		if (loop == LoopType.none) Stop();
 		elapsed = 0;
 		if (loop == LoopType.pingPong) back = !back;
@@ -108,12 +111,12 @@ public class iTween : MonoBehaviour
 	static float Number(string key, float fallback, Hashtable args) => args.ContainsKey(key) ? Convert.ToSingle(args[key]) : fallback;
 
 	// An enum value or its name; anything else is the first value (linear, none).
-	T Choice<T>(string key) where T : struct => args[key] is T v ? v : Enum.TryParse(args[key] as string, out v) ? v : default;
+	static T Choice<T>(string key, Hashtable args) where T : struct => args[key] is T v ? v : Enum.TryParse(args[key] as string, out v) ? v : default;
 
 	float Ease(float t)
 	{
 		if (t <= 0 || t >= 1) return t;
-		switch (Choice<EaseType>("easetype"))
+		switch (ease)
 		{
 			case EaseType.easeOutSine:
 				return (float)Math.Sin(t * Math.PI / 2);
