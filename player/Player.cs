@@ -28,7 +28,7 @@ public static class Player
 		var w = line.Split('#')[0].Split(' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0) return;
 		int loads = Engine.Loads;
-		if (!Run(w)) Console.WriteLine("? " + string.Join(" ", w) + ": commands are load SCENE, wait SECONDS, drag NAME TARGET [SECONDS], click NAME, send NAME METHOD [ARG], add NAME COMPONENT [OBJECT...], show NAME");
+		if (!Run(w)) Console.WriteLine("? " + string.Join(" ", w) + ": commands are load SCENE, wait SECONDS, drag NAME TARGET [SECONDS], click NAME, send NAME METHOD [ARG], add NAME COMPONENT [OBJECT|NUMBER...], show NAME");
 		if (Engine.Loads != loads) Engine.Frame();
 	}
 
@@ -112,7 +112,7 @@ public static class Player
 		Engine.Frame();
 	}
 
-	// Adds a component of the game or the engine; the further names fill its GameObject fields in order.
+	// Adds a component of the game or the engine; the further words fill its GameObject and number fields in order.
 	static void Add(string[] w)
 	{
 		var game = typeof(GameObject).Assembly;
@@ -122,11 +122,18 @@ public static class Player
 			Console.WriteLine("? no component class named " + w[2]);
 			return;
 		}
-		var fields = type.GetFields().Where(f => f.FieldType == typeof(GameObject)).ToArray();
-		var values = w.Skip(3).Take(fields.Length).Select(Find).ToArray();
+		var fields = type.GetFields().Where(f => f.FieldType == typeof(GameObject) || f.FieldType == typeof(float) || f.FieldType == typeof(int)).ToArray();
+		var values = w.Skip(3).Take(fields.Length).Select((word, i) => fields[i].FieldType == typeof(GameObject) ? Find(word) : Number(word, fields[i].FieldType)).ToArray();
 		if (values.Any(v => v == null)) return;
 		var component = (GameObject.Find(w[1]) ?? new GameObject(w[1])).AddComponent(type);
 		for (int i = 0; i < values.Length; i++) fields[i].SetValue(component, values[i]);
+	}
+
+	static object Number(string word, Type type)
+	{
+		if (float.TryParse(word, out var n)) return Convert.ChangeType(n, type);
+		Console.WriteLine("? " + word + " is not a number");
+		return null;
 	}
 
 	static void Show(string name)
