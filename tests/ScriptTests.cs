@@ -13,7 +13,7 @@ public class ScriptTests : EngineTest
 
 	static GameObject With<T>(float x = 0, float y = 0, float z = 0) where T : Component
 	{
-		var item = Make(typeof(T).Name, x, y);
+		var item = Make(typeof(T).Name);
 		item.transform.position = new Vector3(x, y, z);
 		item.AddComponent<T>();
 		return item;
@@ -128,7 +128,7 @@ public class ScriptTests : EngineTest
 	[InlineData(typeof(arrowneweffect), 0.8f, 0.8f, 0)]
 	public void ArrowsDriftFromWhereTheyStartWithZPinned(Type arrow, float x, float y, float z)
 	{
-		var item = Make("arrow", 1, 1);
+		var item = Make("arrow");
 		item.transform.position = new Vector3(1, 1, 5);
 		item.AddComponent(arrow);
 		Engine.Run(0.52f);
