@@ -280,11 +280,9 @@ public class ColliderHandler : MonoBehaviour {
 				if (GameObject.Find ("lips3").GetComponent<tk2dSprite> ().color.a < 1f) {
 					GameObject.Find ("lips3").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lips3").GetComponent<tk2dSprite> ().color.a + 0.01f);
 					GameObject.Find ("lipsdefault").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lipsdefault").GetComponent<tk2dSprite> ().color.a - 0.01f);
-					// Lipstick3 fades the other colours ten times faster, at 0.1 per step, than
-					// the other lipsticks do.
-					GameObject.Find ("lips1").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lips1").GetComponent<tk2dSprite> ().color.a - 0.1f);
-					GameObject.Find ("lips2").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lips2").GetComponent<tk2dSprite> ().color.a - 0.1f);
-					GameObject.Find ("lips4").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lips4").GetComponent<tk2dSprite> ().color.a - 0.1f);
+					GameObject.Find ("lips1").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lips1").GetComponent<tk2dSprite> ().color.a - 0.001f);
+					GameObject.Find ("lips2").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lips2").GetComponent<tk2dSprite> ().color.a - 0.001f);
+					GameObject.Find ("lips4").GetComponent<tk2dSprite> ().color = new Color (1f, 1f, 1f, GameObject.Find ("lips4").GetComponent<tk2dSprite> ().color.a - 0.001f);
 				} 
 				else
 				{

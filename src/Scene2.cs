@@ -115,7 +115,8 @@ public class Scene2 : MonoBehaviour {
 		GameObject.Find ("lipstick4").AddComponent<dg>();
 	}
 	public void ShowNextbtn() {
-		GameObject.Find ("NextBtn").AddComponent<niddle>();
+		if (GameObject.Find ("NextBtn").GetComponent<niddle>() == null)
+			GameObject.Find ("NextBtn").AddComponent<niddle>();
 		GameObject.Find ("NextBtn").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 		GameObject.Find ("NextBtn").GetComponent<tk2dButton>().enabled = true;
 	}

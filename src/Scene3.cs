@@ -102,13 +102,13 @@ public class Scene3 : MonoBehaviour {
 		ShowNextBtn ();
 	}	
 	/// <summary>
-	/// Each call adds another niddle component to the button; nothing here removes the earlier
-	/// ones.
+	/// The button gets its niddle component once, however many choices call this.
 	/// </summary>
 	void ShowNextBtn() {
 		GameObject.Find ("NextBtn").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 		GameObject.Find ("NextBtn").GetComponent<tk2dButton>().enabled = true;
-		GameObject.Find ("NextBtn").AddComponent<niddle>();
+		if (GameObject.Find ("NextBtn").GetComponent<niddle>() == null)
+			GameObject.Find ("NextBtn").AddComponent<niddle>();
 	}
 	/// <summary>
 	/// First press: hides the button and swaps the clothes stand for the hair panel. Second press:

@@ -115,10 +115,12 @@ public class ScriptTests : EngineTest
 	}
 
 	[Fact]
-	public void RotationTurnsToHalfWayAtItsSpeedIn45Seconds()
+	public void RotationTurnsToHalfWayAtItsSpeedIn45SecondsAndSwingsBack()
 	{
 		var item = With<Rotation>();
 		Engine.Run(45.02f);
+		Assert.Equal(90f, item.transform.eulerAngles.z, 1);
+		Engine.Run(90f);
 		Assert.Equal(90f, item.transform.eulerAngles.z, 1);
 	}
 
