@@ -41,7 +41,7 @@ public class Scene1 : MonoBehaviour {
 	/// mid-flight.
 	/// </summary>
 	void HandleLight1() {
-		GameObject.Find ("tempspotlight1").AddComponent<dg> ();
+		GameObject.Find ("tempspotlight1").AddComponent<DragHandler> ();
 		GameObject.Find("tempspotlight1").GetComponent<BoxCollider> ().enabled = true;
 		GameObject.Find ("spotlight1").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -53,7 +53,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("tempspotlight2"), iTween.Hash("x", -4.979129f, "y", -1.638074f, "time", 1f,"easetype", iTween.EaseType.linear, "oncomplete", "HandleLight2", "oncompletetarget", this.gameObject));
 	}
 	void HandleLight2() {
-		GameObject.Find ("tempspotlight2").AddComponent<dg> ();
+		GameObject.Find ("tempspotlight2").AddComponent<DragHandler> ();
 		GameObject.Find("tempspotlight2").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("spotlight2").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -61,7 +61,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("tempbackchair"), iTween.Hash("x", -3.919579f, "y", -0.973316f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleBackChair", "oncompletetarget", this.gameObject));
 	}
 	void HandleBackChair() {
-		GameObject.Find ("tempbackchair").AddComponent<dg> ();
+		GameObject.Find ("tempbackchair").AddComponent<DragHandler> ();
 		GameObject.Find("tempbackchair").GetComponent<BoxCollider> ().enabled = true;
 		GameObject.Find ("backchair").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -80,7 +80,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo (GameObject.Find ("tempchair1"), iTween.Hash ("x", -4.041214f, "y", -0.7545679f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleChair1", "oncompletetarget", this.gameObject));
 	}
 	void HandleChair1() {
-		GameObject.Find ("tempchair1").AddComponent<dg> ();
+		GameObject.Find ("tempchair1").AddComponent<DragHandler> ();
 		GameObject.Find("tempchair1").GetComponent<BoxCollider> ().enabled = true;
 		GameObject.Find ("chair1").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -88,7 +88,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("tempchair2"), iTween.Hash("x", -4.148909f, "y", -1.034618f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleChair2", "oncompletetarget", this.gameObject));
 	}
 	void HandleChair2() {
-		GameObject.Find ("tempchair2").AddComponent<dg> ();
+		GameObject.Find ("tempchair2").AddComponent<DragHandler> ();
 		GameObject.Find("tempchair2").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("chair2").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -97,7 +97,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("temptable"), iTween.Hash("x", -4.018909f, "y", -1.069703f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleTable", "oncompletetarget", this.gameObject));
 	}
 	void HandleTable() {
-		GameObject.Find ("temptable").AddComponent<dg> ();
+		GameObject.Find ("temptable").AddComponent<DragHandler> ();
 		GameObject.Find("temptable").GetComponent<BoxCollider> ().enabled = true;
 		GameObject.Find ("table").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -105,7 +105,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("temptablecover"), iTween.Hash("x", -3.750959f, "y", -1.122498f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleTableCover", "oncompletetarget", this.gameObject));
 	}
 	void HandleTableCover() {
-		GameObject.Find ("temptablecover").AddComponent<dg> ();
+		GameObject.Find ("temptablecover").AddComponent<DragHandler> ();
 		GameObject.Find("temptablecover").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("tablecover").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -117,7 +117,7 @@ public class Scene1 : MonoBehaviour {
 	/// plays with no further input.
 	/// </summary>
 	void HandleCandle() {
-		GameObject.Find ("tempcandelstand").AddComponent<dg> ();
+		GameObject.Find ("tempcandelstand").AddComponent<DragHandler> ();
 		GameObject.Find("tempcandelstand").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("candelstand").GetComponent<BoxCollider> ().enabled = true;
 
@@ -159,7 +159,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("tempjuice1"), iTween.Hash("x", -4.37f, "y", -1.03f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleJuice1", "oncompletetarget", this.gameObject));
 	}
 	void HandleJuice1() {
-		GameObject.Find ("tempjuice1").AddComponent<dg> ();
+		GameObject.Find ("tempjuice1").AddComponent<DragHandler> ();
 		GameObject.Find("tempjuice1").GetComponent<BoxCollider> ().enabled = true;
 		GameObject.Find ("juice1").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -167,7 +167,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("tempjuice2"), iTween.Hash("x", -4.37f, "y", -1.03f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleJuice2", "oncompletetarget", this.gameObject));
 	}
 	void HandleJuice2() {
-		GameObject.Find ("tempjuice2").AddComponent<dg> ();
+		GameObject.Find ("tempjuice2").AddComponent<DragHandler> ();
 		GameObject.Find("tempjuice2").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("juice2").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -177,7 +177,7 @@ public class Scene1 : MonoBehaviour {
 	/// </summary>
 	public void Buka() {
 		GameObject.Find ("pointer").GetComponent<tk2dSprite>().color = new Color (1, 1, 1, 1);
-		GameObject.Find ("boybuka").AddComponent<dg>();
+		GameObject.Find ("boybuka").AddComponent<DragHandler>();
 		GameObject.Find("boybuka").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("buka").GetComponent<BoxCollider> ().enabled = true;
 	}
@@ -185,7 +185,7 @@ public class Scene1 : MonoBehaviour {
 		iTween.MoveTo(GameObject.Find("tempring"), iTween.Hash("x", -4.37f, "y", -1.03f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleRing", "oncompletetarget", this.gameObject));
 	}
 	void HandleRing() {
-		GameObject.Find ("tempring").AddComponent<dg>();
+		GameObject.Find ("tempring").AddComponent<DragHandler>();
 		GameObject.Find("tempring").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("ring").GetComponent<BoxCollider> ().enabled = true;
 	}

@@ -41,14 +41,14 @@ public class Scene2 : MonoBehaviour {
 	void HandleBeachBrush(){
 		GameObject.Find("girl").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find("bleachbrush").GetComponent<BoxCollider>().enabled = true;
-		GameObject.Find ("bleachbrush").AddComponent<dg>();
+		GameObject.Find ("bleachbrush").AddComponent<DragHandler>();
 	}
 	public void Shower() {
 		iTween.MoveTo(GameObject.Find("shower"), iTween.Hash("x", 4.341963f, "y", -2.753754f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleShower", "oncompletetarget", this.gameObject));
 	}
 	void HandleShower(){
 		GameObject.Find("shower").GetComponent<BoxCollider>().enabled = true;
-		GameObject.Find ("shower").AddComponent<dg>();
+		GameObject.Find ("shower").AddComponent<DragHandler>();
 	}
 	/// <summary>
 	/// The shower leaves only once the mask face is fully transparent, meaning it has been washed
@@ -74,7 +74,7 @@ public class Scene2 : MonoBehaviour {
 	}
 
 	void HandleMask() {
-		GameObject.Find ("mask").AddComponent<dg>();
+		GameObject.Find ("mask").AddComponent<DragHandler>();
 		GameObject.Find("mask").GetComponent<BoxCollider>().enabled = true;
 	}
 	/// <summary>
@@ -109,10 +109,10 @@ public class Scene2 : MonoBehaviour {
 		GameObject.Find("lipstick2").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find("lipstick3").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find("lipstick4").GetComponent<BoxCollider>().enabled = true;
-		GameObject.Find ("lipstick1").AddComponent<dg>();
-		GameObject.Find ("lipstick2").AddComponent<dg>();
-		GameObject.Find ("lipstick3").AddComponent<dg>();
-		GameObject.Find ("lipstick4").AddComponent<dg>();
+		GameObject.Find ("lipstick1").AddComponent<DragHandler>();
+		GameObject.Find ("lipstick2").AddComponent<DragHandler>();
+		GameObject.Find ("lipstick3").AddComponent<DragHandler>();
+		GameObject.Find ("lipstick4").AddComponent<DragHandler>();
 	}
 	public void ShowNextbtn() {
 		if (GameObject.Find ("NextBtn").GetComponent<niddle>() == null)

@@ -27,7 +27,7 @@ public class Scene3 : MonoBehaviour {
 	}
 	void HandleMagicWater() {
 		GameObject.Find("magicwater").GetComponent<BoxCollider>().enabled = true;
-		GameObject.Find ("magicwater").AddComponent<dg>();
+		GameObject.Find ("magicwater").AddComponent<DragHandler>();
 	}
 
 	public void Hanger() {

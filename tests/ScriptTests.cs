@@ -24,7 +24,7 @@ public class ScriptTests : EngineTest
 	{
 		Make("chair1", 0, 0, 0);
 		var prop = Make("tempchair1", 2, 3);
-		var drag = prop.AddComponent<dg>();
+		var drag = prop.AddComponent<DragHandler>();
 		Engine.Frame();
 		int down = 0, move = 0, up = 0;
 		drag.ActionDownEvent += () => down++;
@@ -47,9 +47,9 @@ public class ScriptTests : EngineTest
 	public void HeldLipstickGrowsAndReleasedShowerStopsTheWater()
 	{
 		var lipstick = Make("lipstick3");
-		lipstick.AddComponent<dg>();
+		lipstick.AddComponent<DragHandler>();
 		var shower = Make("shower");
-		shower.AddComponent<dg>();
+		shower.AddComponent<DragHandler>();
 		new GameObject("pani").AddComponent<ParticleSystem>().Play();
 		new GameObject("PaniSound").AddComponent<AudioSource>().Play();
 		Engine.Frame();

@@ -5,7 +5,7 @@ using System;
 /// OnMouseDown, OnMouseDrag and OnMouseUp fire only on objects with a collider.
 /// </summary>
 [RequireComponent(typeof(BoxCollider))]
-public class dg : MonoBehaviour {
+public class DragHandler : MonoBehaviour {
 	
 	private Vector3 screenPoint;
 	private Vector3 offset;
