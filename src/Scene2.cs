@@ -25,7 +25,7 @@ public class Scene2 : MonoBehaviour {
 		GameObject.Find ("maskpani").GetComponent<ParticleSystem> ().Stop ();
 		panisound.Stop ();
 
-		iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 0.3634329f, "y", -0.1574696f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "BeachBowl", "oncompletetarget", this.gameObject));
+		iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 0.3634329f, "y", -0.1574696f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "BleachBowl", "oncompletetarget", this.gameObject));
 	}
 	void Update () {
 		
@@ -33,12 +33,12 @@ public class Scene2 : MonoBehaviour {
 	/// <summary>
 	/// The girl's lips are set to their default look before the bleach bowl slides in.
 	/// </summary>
-	void BeachBowl() {
+	void BleachBowl() {
 		GameObject.Find("lipsdefault").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 1);
 		GameObject.Find ("templips").GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
-        iTween.MoveTo(GameObject.Find("bowlshell"), iTween.Hash("x", -2.75f, "y", -1.6f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleBeachBrush", "oncompletetarget", this.gameObject));
+        iTween.MoveTo(GameObject.Find("bowlshell"), iTween.Hash("x", -2.75f, "y", -1.6f, "time", 1f, "delay", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "HandleBleachBrush", "oncompletetarget", this.gameObject));
 	}
-	void HandleBeachBrush(){
+	void HandleBleachBrush(){
 		GameObject.Find("girl").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find("bleachbrush").GetComponent<BoxCollider>().enabled = true;
 		GameObject.Find ("bleachbrush").AddComponent<DragHandler>();

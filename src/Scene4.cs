@@ -24,10 +24,10 @@ public class Scene4 : MonoBehaviour {
 	
 	void HandleBaba() {
 		iTween.MoveTo(GameObject.Find("man"), iTween.Hash("x", -3.32f, "y", -0.3378811f, "time", 2f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
-		Invoke ("ShowPatels", 3f);
+		Invoke ("ShowPetals", 3f);
 	}
 
-	void ShowPatels() {
+	void ShowPetals() {
 		GameObject.Find ("flowers").GetComponent<ParticleSystem>().Play();
 	}
 	void Update () {
