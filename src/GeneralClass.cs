@@ -5,7 +5,7 @@ public class GeneralClass {
 	/// This defaults to "bleach", so the shower washes off bleach unless something sets "maskk".
 	/// </summary>
 	public	static string face="bleach";
-	public static string spacount;
+	public static string choosing;
 	/// <summary>
 	/// This holds a level name that ColliderHandler matches exactly, such as "Level1".
 	/// </summary>

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 
 /// <summary>
-/// Dress-up scene. GeneralClass.spacount tracks whether the player is on dresses ("dress") or hair
+/// Dress-up scene. GeneralClass.choosing tracks whether the player is on dresses ("dress") or hair
 /// ("hair").
 /// </summary>
 public class Scene3 : MonoBehaviour {
@@ -34,7 +34,7 @@ public class Scene3 : MonoBehaviour {
 		// An empty "oncomplete" means nothing further happens once these moves finish.
 		iTween.MoveTo(GameObject.Find("clothstand"), iTween.Hash("x", 2.445366f, "y", -0.3504022f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
 		iTween.MoveTo(GameObject.Find("magicwater"), iTween.Hash("x", -6.38f, "y", -0.91f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
-		GeneralClass.spacount = "dress";
+		GeneralClass.choosing = "dress";
 	}
 	
 	/// <summary>
@@ -115,13 +115,13 @@ public class Scene3 : MonoBehaviour {
 	/// moves on to the final scene.
 	/// </summary>
 	void NextBtn () {
-		if (GeneralClass.spacount == "dress") {
+		if (GeneralClass.choosing == "dress") {
 			GameObject.Find ("NextBtn").GetComponent<tk2dSprite> ().color = new Color (1, 1, 1, 0);
 			GameObject.Find ("NextBtn").GetComponent<tk2dButton> ().enabled = false;
 			iTween.MoveTo (GameObject.Find ("clothstand"), iTween.Hash ("x", 8.424599f, "y", -0.5077504f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
 			iTween.MoveTo (GameObject.Find ("Hair"), iTween.Hash ("x", 0f, "y", 0f, "time", 1f, "easetype", iTween.EaseType.linear, "oncomplete", "", "oncompletetarget", this.gameObject));
-			GeneralClass.spacount = "hair";
-		}else if (GeneralClass.spacount == "hair") {
+			GeneralClass.choosing = "hair";
+		}else if (GeneralClass.choosing == "hair") {
 			// The dressed doll is kept across the scene load so Scene4 can show the player's
 			// choices.
 			DontDestroyOnLoad(GameObject.Find("Dollcharater"));
