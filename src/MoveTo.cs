@@ -9,12 +9,12 @@ public class MoveTo : MonoBehaviour {
 
 
 	/// <summary>
-	/// Sets x and y only, so z is unchanged; oncompltefunction is sent to obj when the move ends.
+	/// Sets x and y only, so z is unchanged; oncompletefunction is sent to obj when the move ends.
 	/// </summary>
-	public void Moveto(GameObject gameobjectname,float X,float Y,float time,float delaytime,iTween.EaseType easingEffect,string oncompltefunction,GameObject obj){
+	public void Moveto(GameObject target,float X,float Y,float time,float delaytime,iTween.EaseType easingEffect,string oncompletefunction,GameObject obj){
 
-		iTween.MoveTo (gameobjectname,
-		               iTween.Hash ("x", X, "y", Y, "time",time,"delay",delaytime,"easetype",easingEffect,"oncomplete",oncompltefunction,"oncompletetarget",obj));
+		iTween.MoveTo (target,
+		               iTween.Hash ("x", X, "y", Y, "time",time,"delay",delaytime,"easetype",easingEffect,"oncomplete",oncompletefunction,"oncompletetarget",obj));
 
 	}
 	// Update is called once per frame

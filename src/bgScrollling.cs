@@ -13,11 +13,11 @@ public class bgScrollling : MonoBehaviour {
 		savedOffset = GetComponent<Renderer>().sharedMaterial.GetTextureOffset("_MainTex");
 		// Needs scene objects named "collision" and "partical1"; order 50 draws them above
 		// lower-ordered sprites.
-		GameObject.Find ("collision").GetComponent<ParticleSystem>().gameObject.GetComponent<Renderer>().sortingOrder = 50;
+		GameObject.Find ("collision").GetComponent<Renderer>().sortingOrder = 50;
 		GameObject.Find ("collision").GetComponent<ParticleSystem>().Play ();
 
 		
-		GameObject.Find ("partical1").GetComponent<ParticleSystem>().gameObject.GetComponent<Renderer>().sortingOrder = 50;
+		GameObject.Find ("partical1").GetComponent<Renderer>().sortingOrder = 50;
 		GameObject.Find ("partical1").GetComponent<ParticleSystem>().Play ();
 
 	}
